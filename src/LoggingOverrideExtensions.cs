@@ -25,9 +25,7 @@ public static class LoggingOverrideExtensions
             
         configure?.Invoke(config);
             
-        var logger = config.CreateLogger();
-            
-        Log.Logger = logger;
+        Log.Logger = config.CreateLogger();
             
         // Removes the default providers so log entries go only through Serilog.
         builder.Logging.ClearProviders();
